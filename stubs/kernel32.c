@@ -13,9 +13,8 @@
 int SetConsoleTitle(const uint16_t *title)
 {
     char out[4096];
-    size_t n = 0;
-    memcpy(out, "\033]0;", 4);
-    n = 4;
+    size_t n = 4;
+    memcpy(out, "\033]0;", n);
     for (const uint16_t *p = title; *p && n < sizeof out - 5; p++) {
         uint32_t c = *p;
         if (c >= 0xD800 && c < 0xDC00 && p[1] >= 0xDC00 && p[1] < 0xE000) {
