@@ -911,17 +911,21 @@ namespace davy_jones_dice_of_doom
         }
 
         /// <summary>
-        /// Returns a single round total for one side. Both sides call this with the same Random
-        /// instance, so the two values in a round come from one sequence rather than two
-        /// independently seeded generators.
+        /// Returns a single round total for one side: the sum of five six-sided dice. Both sides
+        /// call this with the same Random instance, so the two values in a round come from one
+        /// sequence rather than two independently seeded generators.
         /// </summary>
         static int RollDice(Random random)
         {
-            // Draws one value uniformly from 5 to 30 inclusive, because the upper bound of
-            // Random.Next is exclusive. That range matches the lowest and highest totals of five
-            // six-sided dice, but every total is equally likely here, so 5 turns up as often as
-            // 18, unlike the sum of five separate rolls.
-            return random.Next(5, 31);
+            // Each die is drawn from 1 to 6 inclusive, because the upper bound of Random.Next is
+            // exclusive. The sum ranges from 5 to 30, and middle totals such as 18 turn up far
+            // more often than 5 or 30.
+            int total = 0;
+            for (int die = 0; die < 5; die++)
+            {
+                total += random.Next(1, 7);
+            }
+            return total;
         }
     }
 }

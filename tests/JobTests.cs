@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -71,6 +73,20 @@ namespace davy_jones_dice_of_doom.Tests
             PlayMatch(game, 1);
             game.Line("n");
             game.Expect("Ye gave me a fine game, matey.\n\nTill we cross paths again!\n\n" + Menu);
+        }
+
+        [Fact]
+        public void RoundTotalsAreSumsOfFiveDice()
+        {
+            var rollDice = Type.GetType("davy_jones_dice_of_doom.Program, davy_jones_dice_of_doom")
+                .GetMethod("RollDice", BindingFlags.NonPublic | BindingFlags.Static);
+            var random = new Random(7);
+            int[] totals = new int[6000];
+            for (int i = 0; i < totals.Length; i++)
+                totals[i] = (int)rollDice.Invoke(null, new object[] { random });
+            Assert.All(totals, total => Assert.InRange(total, 5, 30));
+            // Five dice give a total of 7 or less, or of 28 or more, about once in 185 rolls.
+            Assert.InRange(totals.Count(total => total <= 7 || total >= 28), 1, 100);
         }
 
         static void PlayMatch(GameTerminal game, int rounds)
