@@ -90,10 +90,8 @@ namespace davy_jones_dice_of_doom
                 }
                 else if (answer1 == "STORY")
                 {
-                    // In story mode these scores follow the match; the variable names do not say
-                    // which side is which, so see the round logic below.
-                    int botScore = 0;
-                    int npcScore = 0;
+                    int playerScore = 0;
+                    int davyJonesScore = 0;
                     bool continueStory = true;
 
                     Console.ForegroundColor = ConsoleColor.Green;
@@ -481,8 +479,8 @@ namespace davy_jones_dice_of_doom
                             // Reset after the round count is read. continueStory is always cleared
                             // by every switch arm below, so this loop runs only once per story and
                             // the reset only matters if that changes.
-                            botScore = 0;
-                            npcScore = 0;
+                            playerScore = 0;
+                            davyJonesScore = 0;
 
                             for (int i = 1; i <= n; i++)
                             {
@@ -518,10 +516,7 @@ namespace davy_jones_dice_of_doom
                                 }
                                 else if (playerDice > rivalDice)
                                 {
-                                    // In story mode botScore holds the player's rounds and
-                                    // npcScore holds the sea devil's, as the score lines below
-                                    // show. Keep that mapping if the names change.
-                                    botScore++;
+                                    playerScore++;
 
                                     Console.ForegroundColor = ConsoleColor.Green;
 
@@ -531,7 +526,7 @@ namespace davy_jones_dice_of_doom
                                 }
                                 else
                                 {
-                                    npcScore++;
+                                    davyJonesScore++;
 
                                     Console.ForegroundColor = ConsoleColor.Green;
 
@@ -542,7 +537,7 @@ namespace davy_jones_dice_of_doom
 
                                 Console.ForegroundColor = ConsoleColor.Green;
 
-                                PrintWithDelay($"Your Score: {botScore}\nDavy Jones Score: {npcScore}", 10);
+                                PrintWithDelay($"Your Score: {playerScore}\nDavy Jones Score: {davyJonesScore}", 10);
 
                                 Console.ResetColor();
                             }
@@ -555,14 +550,14 @@ namespace davy_jones_dice_of_doom
 
                             Console.ForegroundColor = ConsoleColor.Green;
 
-                            PrintWithDelay($"Your final Score: {botScore}\nDavy Jones final Score: {npcScore}", 10);
+                            PrintWithDelay($"Your final Score: {playerScore}\nDavy Jones final Score: {davyJonesScore}", 10);
 
                             Console.ResetColor();
 
                             // CompareTo returns a negative, zero or positive int, not strictly -1,
                             // 0 or 1, which is why the switch below uses relational patterns
                             // instead of constant cases.
-                            int compare = botScore.CompareTo(npcScore);
+                            int compare = playerScore.CompareTo(davyJonesScore);
 
                             switch (compare)
                             {
