@@ -62,9 +62,9 @@ namespace davy_jones_dice_of_doom
                 // Trim and ToUpper make the menu match ignore case and surrounding spaces, so "
                 // play " selects PLAY. If ReadLine returns null because input has ended, Trim
                 // throws.
-                string answer1 = Console.ReadLine().Trim().ToUpper();
+                string choice = Console.ReadLine().Trim().ToUpper();
 
-                if (answer1 == "EXIT")
+                if (choice == "EXIT")
                 {
                     Console.ForegroundColor = ConsoleColor.Green;
 
@@ -77,7 +77,7 @@ namespace davy_jones_dice_of_doom
                     Console.ReadLine();
                     return;
                 }
-                else if (answer1 == "RULES")
+                else if (choice == "RULES")
                 {
                     Console.ForegroundColor = ConsoleColor.Green;
                         // Passed a 1 ms delay so the separator bars print faster than the rule
@@ -88,7 +88,7 @@ namespace davy_jones_dice_of_doom
 
                     Console.ResetColor();
                 }
-                else if (answer1 == "STORY")
+                else if (choice == "STORY")
                 {
                     int playerScore = 0;
                     int davyJonesScore = 0;
@@ -707,7 +707,7 @@ namespace davy_jones_dice_of_doom
                         }
 
                 }
-                else if (answer1 == "PLAY")
+                else if (choice == "PLAY")
                 {
                     int playerScore = 0;
                     int aiScore = 0;
