@@ -447,10 +447,6 @@ namespace davy_jones_dice_of_doom
 
                         while (continueStory)
                         {
-                            // answer is not read within story mode; only the PLAY loop uses it for
-                            // the replay prompt.
-                            answer = "";
-
                             int n = 0;
 
                             while (true)
@@ -492,7 +488,7 @@ namespace davy_jones_dice_of_doom
 
                                 // The line is read only to pause until Enter; its content is
                                 // ignored, and the roll does not depend on it.
-                                string playerInput = Console.ReadLine();
+                                Console.ReadLine();
 
                                 int playerDice = RollDice(rnd);
                                 int rivalDice = RollDice(rnd);
@@ -714,8 +710,6 @@ namespace davy_jones_dice_of_doom
                     bool repeatGame = true;
                     while (repeatGame)
                     {
-
-                        answer = "";
 
                         int n = 0;
 
